@@ -12,7 +12,7 @@ public class HostPageTests
     // The files that the dev server serves, as the site's build lists them.
     private static readonly JsonElement Manifest = JsonDocument.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "software_factory.staticwebassets.runtime.json"))).RootElement;
 
-    private static string Served(string path)
+    internal static string Served(string path)
     {
         var node = Manifest.GetProperty("Root");
         foreach (var segment in path.Split('/'))
