@@ -191,8 +191,7 @@ public class Index : ComponentBase
                 showAlert = true;
                 return;
             }
-            var response = await httpClient.GetStringAsync($"json_enrollee_services.aspx?mails={Uri.EscapeDataString(MailParams.Email)}&subject=New Software Factory Inquiry&op=sendmail&message={Uri.EscapeDataString(MailParams.Message)}.%20%20Phone Number:{Uri.EscapeDataString(MailParams.PhoneNumber)}&displaymessage=SSF E-Mail Inquiry from {Uri.EscapeDataString(MailParams.Fullname)}&authorization=YOUR_AUTHORIZATION_TOKEN"); 
-            apiResponse = response;
+            apiResponse = await httpClient.GetStringAsync($"json_enrollee_services.aspx?mails={Uri.EscapeDataString(MailParams.Email)}&subject=New Software Factory Inquiry&op=sendmail&message={Uri.EscapeDataString(MailParams.Message)}.%20%20Phone Number:{Uri.EscapeDataString(MailParams.PhoneNumber)}&displaymessage=SSF E-Mail Inquiry from {Uri.EscapeDataString(MailParams.Fullname)}&authorization=YOUR_AUTHORIZATION_TOKEN"); 
             MailParams.Response = "E-Mail sent successfully! A member of our team will reach out to you shortly.";
             showAlert = true;
             MailParams.Email = "";
